@@ -1,0 +1,3 @@
+namespace Ixtetor.Galralin.Batching.EntityBatches;
+
+public class EntityBatchCreateDto;

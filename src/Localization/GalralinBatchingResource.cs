@@ -1,0 +1,3 @@
+namespace Ixtetor.Galralin.Batching.Localization;
+
+public class GalralinBatchingResource;
